@@ -225,7 +225,7 @@ public class GUIManager : MonoBehaviour {
 	public void UIStatisticsBackTapped(){
 		try{
 			audio.PlayOneShot (audio2);
-			InterstitialAdShow();
+			StartCoroutine(InterstitialAdShow());
 			ScreenState = ScreenName.Landing;
 			StatisticsUi.SetActive(false);
 			LandingScreen.SetActive(true);
@@ -988,7 +988,7 @@ public class GUIManager : MonoBehaviour {
 			LandingScreen.SetActive(true);
 			ScreenState=ScreenName.Landing;
 			 
-			InterstitialAdShow ();
+			StartCoroutine(InterstitialAdShow());
 		}
 		catch(Exception e){
 			
@@ -1003,7 +1003,7 @@ public class GUIManager : MonoBehaviour {
 			audio.PlayOneShot (audio2);
 			ArcadeLevelFailure.SetActive (false);
 			LandingScreen.SetActive (true);
-			InterstitialAdShow();
+			StartCoroutine(InterstitialAdShow());
 			ScreenState=ScreenName.Landing;
 		}
 		catch(Exception e){
@@ -1017,7 +1017,7 @@ public class GUIManager : MonoBehaviour {
 			audio.PlayOneShot (audio2);
 			LevelFailure.SetActive(false);
 			LandingScreen.SetActive(true);
-			InterstitialAdShow();
+			StartCoroutine(InterstitialAdShow());
 			ScreenState=ScreenName.Landing;
 		}
 		catch(Exception e){
@@ -1064,7 +1064,7 @@ public class GUIManager : MonoBehaviour {
 			LevelFailure.SetActive(false);
 			LandingScreen.SetActive(true);
 			ScreenState=ScreenName.Landing;
-			InterstitialAdShow();
+			StartCoroutine(InterstitialAdShow());
 		}
 		catch(Exception e){
 			
@@ -1207,7 +1207,7 @@ public class GUIManager : MonoBehaviour {
 	public void UIExitOnResumeTappedArcade () {
 		try{
 			GoogleAnalytics.instance.LogScreen ("Exit Tapped");
-			InterstitialAdShow();
+			StartCoroutine(InterstitialAdShow());
 			ArcInpMgr.enabled = false;
 			InpMgr.enabled = true;
 			audio.PlayOneShot (audio2);
@@ -1225,7 +1225,7 @@ public class GUIManager : MonoBehaviour {
 	public void UIExitOnResumeTapped () {
 		try{
 			GoogleAnalytics.instance.LogScreen ("Exit Tapped");
-			InterstitialAdShow();
+			StartCoroutine(InterstitialAdShow());
 			audio.PlayOneShot (audio2);
 			GameManager.Instance.ExitGamePlay ();
 			ResumeScreen.SetActive (false);
@@ -1249,6 +1249,15 @@ public class GUIManager : MonoBehaviour {
 			
 			print (e.ToString());
 		}
+	}
+
+	// Called by GameManager when a sling mode level ends: sling mode is over.
+	public void SlingLevelCompleted() {
+		isSlingMode = false;
+	}
+
+	public void SlingLevelFailed() {
+		isSlingMode = false;
 	}
 	
 }

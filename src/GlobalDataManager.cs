@@ -16,6 +16,9 @@ public class GlobalDataManager : MonoBehaviour {
 	
 	private static GlobalDataManager myInstance = null;
 	
+	// The web API's base address: a run points it at the service it uses.
+	public string ApiUrl = "http://gameapi.example/GenericWebApi/api/v1/";
+	
 	
 	public class collectibleInfo
     {
@@ -113,7 +116,7 @@ public class GlobalDataManager : MonoBehaviour {
 	
 	public IEnumerator PostCrackers(int Anar,int Rocket,int Laxmi,int Sutli,int Lad)
     {
-		var url = "http://gameapi.example/GenericWebApi/api/v1/CBUpdateData?Parameters[0]=@AnarValue~~" + Anar.ToString() + 
+		var url = ApiUrl + "CBUpdateData?Parameters[0]=@AnarValue~~" + Anar.ToString() + 
 		"&Parameters[1]=@RocketValue~~" + Rocket.ToString() + "&Parameters[2]=@LaxmiValue~~" + Laxmi.ToString() + "&Parameters[3]=@LadValue~~"
 		+ Lad.ToString() + "&Parameters[4]=@SutliValue~~" + Sutli.ToString();
 
@@ -168,7 +171,7 @@ public class GlobalDataManager : MonoBehaviour {
     /// </summary>
     public IEnumerator GetCrackers()
     {
-		var url = "http://gameapi.example/GenericWebApi/api/v1/CBGetData";
+		var url = ApiUrl + "CBGetData";
 
         WWW request = new WWW(url);
         yield return request;
