@@ -160,8 +160,8 @@ public class GUIManager : MonoBehaviour {
 			// is hidden once the last page becomes visible.
 			for(int i=0;i<LevelManager.Instance.Stages.Length;i++){
 				if(LevelManager.Instance.Stages[i].activeInHierarchy && i !=  LevelManager.Instance.Stages.Length -1){
-					NextLevels.enabled = true;
-					NextLevels.image.enabled =true;
+					PreviousLevels.enabled = true;
+					PreviousLevels.image.enabled =true;
 					LevelManager.Instance.Stages[i].SetActive(false);
 					LevelManager.Instance.Stages[i+1].SetActive(true);
 					if((i+1) ==  LevelManager.Instance.Stages.Length -1){
@@ -194,8 +194,8 @@ public class GUIManager : MonoBehaviour {
 			for(int i=0;i<LevelManager.Instance.Stages.Length;i++){
 				// Mirror of the Next handler. It stops at page 0 and hides Previous there.
 				if(LevelManager.Instance.Stages[i].activeInHierarchy && i !=  0){
-					PreviousLevels.enabled = true;
-					PreviousLevels.image.enabled =true;
+					NextLevels.enabled = true;
+					NextLevels.image.enabled =true;
 					LevelManager.Instance.Stages[i].SetActive(false);
 					LevelManager.Instance.Stages[i-1].SetActive(true);
 					if((i-1) ==  0){

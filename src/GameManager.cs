@@ -278,14 +278,14 @@ public class GameManager : MonoBehaviour {
 		
 	}
 	/// <summary>
-	/// Taps with TapFlag unset are ignored. The three colour checks are separate ifs, so a colour
-	/// shared by two target slots is handled by each matching block.
+	/// Taps with TapFlag unset, and taps after the last target is burst, are ignored. The three colour
+	/// checks are separate ifs, so a colour shared by two target slots is handled by each matching block.
 	/// </summary>
 	public void DestroyBalloonAndCheckLevelCompletion(CrackerColors ballonColor,CrackerManager BalloonObject)
 	{
 		try
 		{
-		if(!BalloonObject.TapFlag)
+		if(!BalloonObject.TapFlag || BallonCount == 0)
 			return;
 		
 		if(ballonColor == Targetballoon1)
@@ -393,11 +393,13 @@ public class GameManager : MonoBehaviour {
 			}
 		}
 		
-		// All targets are tapped. The timer stops at once so the remaining time counts toward
-		// stars, and the 4 s wait lets the last effects play.
+		// All targets are tapped. The timer and the spawners stop at once so the remaining time
+		// counts toward stars, and the 4 s wait lets the last effects play.
 		if(BallonCount == 0)
 		{
 			StopCoroutine("TimerDecrement");
+			StopCoroutine("GenerateTargets");
+			StopCoroutine("InstanciateBalloons");
 			StartCoroutine(wait(4));
 			
 		}
@@ -499,7 +501,7 @@ public class GameManager : MonoBehaviour {
 			GUIManager.Instance.StartCoroutine(GUIManager.Instance.InterstitialAdShow());
 			
 			
-			GoogleAnalytics.instance.LogScreen("Level " + LevelManager.Instance.selectedLevel.LevelNo + " Started");
+			GoogleAnalytics.instance.LogScreen("Level " + LevelNo + " Completed");
 				// PostCrackersData reads these saved counts, so they must be written first. The
 				// local tallies are reset only after the post has started.
 				SaveManager.setCrackerCount("Anar",GUIManager.Instance.AnarCnt);

@@ -119,6 +119,12 @@ public class GlobalDataManager : MonoBehaviour {
 		var url = ApiUrl + "CBUpdateData?Parameters[0]=@AnarValue~~" + Anar.ToString() + 
 		"&Parameters[1]=@RocketValue~~" + Rocket.ToString() + "&Parameters[2]=@LaxmiValue~~" + Laxmi.ToString() + "&Parameters[3]=@LadValue~~"
 		+ Lad.ToString() + "&Parameters[4]=@SutliValue~~" + Sutli.ToString();
+		// The saved counts this request posts up to; they become the last-posted counts if it succeeds.
+		int AnarSent = SaveManager.getLastPostedCount("Anar") + Anar;
+		int LaxmiSent = SaveManager.getLastPostedCount("Laxmi") + Laxmi;
+		int RocketSent = SaveManager.getLastPostedCount("Rocket") + Rocket;
+		int SutliSent = SaveManager.getLastPostedCount("Sutli") + Sutli;
+		int LadSent = SaveManager.getLastPostedCount("Lad") + Lad;
 
         WWW request = new WWW(url);
 		
@@ -141,13 +147,13 @@ public class GlobalDataManager : MonoBehaviour {
 				LoadedObj.Lad = System.Convert.ToInt32(resultDict["Lad"]);
 				LoadedObj.Sutli = System.Convert.ToInt32(resultDict["Sutli"]);
 				
-			    // Marks the currently saved counts as posted, including any saved while the
-			    // request was in flight.
-			    SaveManager.setLastPostedCount("Anar",SaveManager.getCrackerCount("Anar"));
-				SaveManager.setLastPostedCount("Laxmi",SaveManager.getCrackerCount("Laxmi"));
-				SaveManager.setLastPostedCount("Rocket",SaveManager.getCrackerCount("Rocket"));
-				SaveManager.setLastPostedCount("Sutli",SaveManager.getCrackerCount("Sutli"));
-				SaveManager.setLastPostedCount("Lad",SaveManager.getCrackerCount("Lad"));
+			    // Marks the sent counts as posted; counts saved while the request was in flight
+			    // are left for the next post.
+			    SaveManager.setLastPostedCount("Anar",AnarSent);
+				SaveManager.setLastPostedCount("Laxmi",LaxmiSent);
+				SaveManager.setLastPostedCount("Rocket",RocketSent);
+				SaveManager.setLastPostedCount("Sutli",SutliSent);
+				SaveManager.setLastPostedCount("Lad",LadSent);
 				
 				
 				

@@ -26,7 +26,16 @@ public class JobTests {
 		s.Do("SetLevelDetails");
 		Assert.Equal("Level 1", s.Gui.LevelNumber.text);
 		Play.Win(s);
-		s.Do("wait 6");
+		// Once the last target is burst, no more crackers come and taps cost no life.
+		GameManager g = GameManager.Instance;
+		Object.Instantiate(g.PrefabOfBalloons[(int)g.Targetballoon1 - 1]);
+		s.Do("wait 0.1");
+		CrackerManager[] shown = Play.Crackers();
+		Play.TapFirst(s, c => c.TapFlag && c.CrackerColorsForSelection == g.Targetballoon1);
+		s.Do("wait 3");
+		Assert.Equal(4, s.Gui.LifeCounter);
+		Assert.Empty(Play.Crackers().Except(shown));
+		s.Do("wait 3");
 		api.Stop();
 		Assert.True(s.Gui.LevelCompletion.activeSelf);
 		Assert.Equal("Level 1 Completed", s.Gui.LevelCompleted.text);
@@ -154,6 +163,8 @@ public class JobTests {
 		WebApi api = Play.Api(out string url, "{\"Anar\":100,\"Rocket\":0,\"Laxmi\":0,\"Sutli\":0,\"Lad\":0}");
 		GlobalDataManager.Instance.ApiUrl = url;
 		GlobalDataManager.Instance.PostCrackersData();
+		// A count saved while the post awaits its reply is left for the next post.
+		SaveManager.setCrackerCount("Anar", 3);
 		s.Do("wait 0.1");
 		Assert.Equal(7, SaveManager.getLastPostedCount("Anar"));
 		Assert.Equal(105, SaveManager.getLastPostedCountForGlobal("Anar"));
