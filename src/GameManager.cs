@@ -526,9 +526,9 @@ public class GameManager : MonoBehaviour {
 	{
 		try
 		{
-			Object[] SihrArray1 = FindObjectsOfType(typeof(CrackerManager));
+			Object[] Crackers = FindObjectsOfType(typeof(CrackerManager));
 			
-			foreach(Object obj in SihrArray1)
+			foreach(Object obj in Crackers)
 			{
 				Destroy(((CrackerManager)obj).gameObject);
 			}
@@ -550,9 +550,9 @@ public class GameManager : MonoBehaviour {
 		StopCoroutine("InstanciateBalloons");
 		StopCoroutine("GenerateTargets");
 		timerResume = 3;
-		Object[] SihrArray1 = FindObjectsOfType(typeof(CrackerManager));
+		Object[] Crackers = FindObjectsOfType(typeof(CrackerManager));
 			
-		foreach(Object obj in SihrArray1)
+		foreach(Object obj in Crackers)
 		{
 			((CrackerManager)obj).rigidbody2D.Sleep();
 		}
@@ -579,9 +579,9 @@ public class GameManager : MonoBehaviour {
 		StartCoroutine("TimerDecrement");
 		StartCoroutine("InstanciateBalloons");
 		StartCoroutine("GenerateTargets");
-		Object[] SihrArray1 = FindObjectsOfType(typeof(CrackerManager));
+		Object[] Crackers = FindObjectsOfType(typeof(CrackerManager));
 			
-		foreach(Object obj in SihrArray1)
+		foreach(Object obj in Crackers)
 		{
 			((CrackerManager)obj).rigidbody2D.WakeUp();
 		}
