@@ -1128,7 +1128,7 @@ public class GUIManager : MonoBehaviour {
 			// Button names must parse as integers, otherwise the exception is caught and no level
 			// starts.
 			string LevelName = UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject.name;
-			GoogleAnalytics.instance.LogScreen ("Level No. " + LevelName.ToString () + " Tapped");
+			GoogleAnalytics.instance.LogScreen ("Level No. " + LevelName + " Tapped");
 			audio.PlayOneShot (audio2);
 			SaveManager.SetCurrentLevel (int.Parse (LevelName));
 			// The current level is saved before loading, so LoadSelectedLevel and SetLevelDetails

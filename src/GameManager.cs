@@ -240,7 +240,7 @@ public class GameManager : MonoBehaviour {
 	{
 		// Integer division re-reads timer on every call, so the spacing shrinks as time runs down.
 		// With timer 60 and 6 targets the delay is 11 s.
-		yield return new WaitForSeconds((int)(timer/TotalObjects + 1));
+		yield return new WaitForSeconds(timer/TotalObjects + 1);
 		try
 		{
 			// Spawns one target per call and stops once every entry in the sequence has been
